@@ -71,6 +71,7 @@ public class MainMenuUIController : MonoBehaviour
 		int adds_purchase = PlayerPrefs.GetInt("AddsBought", 0);
 		if (adds_purchase == 1)
 		{
+			CallToStopAllAds();
 		}
 
 	}
@@ -232,7 +233,14 @@ public class MainMenuUIController : MonoBehaviour
 
 	void WatchVideo()
 	{
-
+		if (AdsManager.Instance && AdsManager.Instance.IsRewardedVideoReady())
+		{
+			AdsManager.Instance.ShowRewardedVideo(GiveReward);
+		}
+		else
+		{
+			VideoUnAvailable.SetActive(true);
+		}
 	}
 
 	public void GiveReward()
