@@ -62,7 +62,7 @@ public class ReadData : MonoBehaviour
 
 		object data = null;
 
-		string filePath = _FileLocation + _FileName;
+		string filePath = Path.Combine(_FileLocation, _FileName);
 
 		// The cached file is used only when no update is requested; otherwise the list is
 		// downloaded and appended to whatever moreGamesData already holds.
