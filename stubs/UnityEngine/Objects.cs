@@ -28,11 +28,11 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Component
 		{
 			GameObject go = new GameObject(original.name + "(Clone)");
-			go.transform.SetParent(parent);
 			foreach (Component c in original.gameObject.components.Where(c => !(c is Transform) || c is RectTransform))
 			{
 				go.AddComponent(c.GetType());
 			}
+			go.transform.SetParent(parent);
 			return (T)go.components.First(c => c.GetType() == original.GetType());
 		}
 
