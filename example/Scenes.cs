@@ -107,12 +107,12 @@ public static class Scenes
 		return panel;
 	}
 
-	static T Add<T>(string name) where T : Component
+	public static T Add<T>(string name = "") where T : Component
 	{
 		return new GameObject(name).AddComponent<T>();
 	}
 
-	static GameObject Hidden(string name)
+	public static GameObject Hidden(string name = "")
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);

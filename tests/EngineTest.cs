@@ -35,16 +35,4 @@ public abstract class EngineTest : IDisposable
 		Engine.Frame();
 		return UnityEngine.Object.FindObjectOfType<MainMenuUIController>();
 	}
-
-	protected static T Add<T>(string name = "") where T : Component
-	{
-		return new GameObject(name).AddComponent<T>();
-	}
-
-	protected static GameObject Hidden()
-	{
-		GameObject go = new GameObject();
-		go.SetActive(false);
-		return go;
-	}
 }
