@@ -549,8 +549,9 @@ public class InGameGUI :  MonoBehaviour
 			
 			final_cash =  cashier[0] + cashier[1] + cashier[2] + cashier[3];
 
-			int totalcoins = PlayerPrefs.GetInt ("TotalCoins", 0);
+			int totalcoins = PlayerPrefs.GetInt ("TotalCoins", 500);
 			totalcoins = totalcoins + final_cash;
+			PlayerPrefs.SetInt ("TotalCoins", totalcoins);
 			print ("final_cash " + final_cash);
 			
 			//check for achievements

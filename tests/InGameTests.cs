@@ -125,6 +125,7 @@ public class InGameTests : EngineTest
 		hud.call_game_end();
 		Assert.Equal(new[] { 50, 20, 6, 12 }, hud.cashier);
 		Assert.Equal(88, hud.final_cash);
+		Assert.Equal(500 + 88, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(300, PlayerPrefs.GetInt("highest_score"));
 		Assert.Equal(300, AdsManager.Instance.submittedScore);
 		Engine.Frame();
@@ -136,6 +137,7 @@ public class InGameTests : EngineTest
 		player.total_score = 999;
 		hud.call_game_end();
 		Assert.Equal(88, hud.final_cash);
+		Assert.Equal(500 + 88, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(300, AdsManager.Instance.submittedScore);
 
 		hud.Show_Bonus();
