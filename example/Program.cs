@@ -3,6 +3,7 @@
 // prints what the menu shows.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -14,7 +15,7 @@ Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.Get
 Engine.RegisterScene("Splash", Scenes.Splash);
 Engine.RegisterScene("MainMenu", () => Scenes.MainMenu("http://localhost:" + moreGamesPort + "/MoreGames.json"));
 SceneManager.LoadScene("Splash");
-bool loaded = Engine.RunUntil(() => AdsManager.Instance && AdsManager.Instance.customAdSprites.Count == 3, 1200);
+bool loaded = Engine.RunUntil(() => AdsManager.Instance && AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == 3, 1200);
 
 Console.WriteLine();
 Console.WriteLine("Scene: " + SceneManager.GetActiveScene().name);

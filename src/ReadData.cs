@@ -122,8 +122,8 @@ public class ReadData : MonoBehaviour
 		thumbnails.Clear();
 		allGamesSprites.Clear();
 
-		// Creates one main thumbnail, side thumbnail and bullet per game, so index i matches
-		// across all three lists.
+		// Creates one main thumbnail, side thumbnail, bullet and sprite slot per game, so index i
+		// matches across all four lists.
 		for (int i = 0; i < moreGamesData.Length; i++)
 		{
 			Button button = Instantiate(sliderMenu.mainThumbnailPrefab, sliderMenu.ScrollContent);
@@ -136,6 +136,8 @@ public class ReadData : MonoBehaviour
 
 			Image bullet = Instantiate(bulletPrefab, bulletsParent);
 			bullets.Add(bullet);
+
+			allGamesSprites.Add(null);
 		}
 
 
@@ -159,7 +161,7 @@ public class ReadData : MonoBehaviour
 			for (int i = 0; i < GameScreenshotSelected.Length; i++)
 			{
 				// The downloads run concurrently and finish after this method returns;
-				// allGamesSprites gets each sprite in completion order.
+				// allGamesSprites gets each sprite at its game's index, null until it is loaded.
 				StartCoroutine(GetGamesLinks(i, 0));
 			}
 			if (AdsManager.Instance)
@@ -192,7 +194,7 @@ public class ReadData : MonoBehaviour
 			if (index < moreGamesData.Length)
 			{
 				thumbnails[index].GetComponent<Image>().sprite = Sprite.Create(MoreGameImages[index], new Rect(0, 0, MoreGameImages[index].width, MoreGameImages[index].height), new Vector2(0, 0), 100);
-				allGamesSprites.Add(thumbnails[index].GetComponent<Image>().sprite);
+				allGamesSprites[index] = thumbnails[index].GetComponent<Image>().sprite;
 
 				sideThumbnails[index].GetComponent<Image>().sprite = Sprite.Create(MoreGameImages[index], new Rect(0, 0, MoreGameImages[index].width, MoreGameImages[index].height), new Vector2(0, 0), 100);
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -24,8 +25,8 @@ public class MoreGamesTests : EngineTest
 		return new Uri(path).AbsoluteUri;
 	}
 
-	string ArrayFeed() => Feed("{\"MoreGameLink\":{\"link\":[\"" + string.Join("\",\"", links) + "\"],\"ScreenShot\":[\"" +
-		string.Join("\",\"", Enumerable.Range(1, 3).Select(Screenshot)) + "\"]}}");
+	string ArrayFeed(string firstScreenshot = null) => Feed("{\"MoreGameLink\":{\"link\":[\"" + string.Join("\",\"", links) + "\"],\"ScreenShot\":[\"" +
+		string.Join("\",\"", firstScreenshot ?? Screenshot(1), Screenshot(2), Screenshot(3)) + "\"]}}");
 
 	GameObject panel;
 
@@ -37,11 +38,14 @@ public class MoreGamesTests : EngineTest
 			panel = Scenes.MoreGames(feedURL);
 		});
 		UnityEngine.Object.FindObjectOfType<ServerManager>().updateMoreGames = updateMoreGames;
-		Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count == games && Debug.logs.Any(l => l.Contains("More Games")));
+		Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == games && Debug.logs.Any(l => l.Contains("More Games")));
 		return UnityEngine.Object.FindObjectOfType<ReadData>();
 	}
 
 	static int Width(Button thumbnail) => thumbnail.GetComponent<Image>().sprite.texture.width;
+
+	[DllImport("libc")]
+	static extern int mkfifo(string path, int mode);
 
 	[Fact]
 	public void FeedMakesThumbnailsThatOpenTheirGamesAndIsCached()
@@ -57,6 +61,20 @@ public class MoreGamesTests : EngineTest
 		Assert.Equal(links[1], Application.openedURLs.Last());
 		Assert.Equal(links, AdsManager.Instance.customAdLinks);
 		Assert.Equal(links, JsonUtility.FromJson<MoreGameData>(File.ReadAllText(Path.Combine(folder, "MoreGames.json"))).link);
+	}
+
+	[Fact]
+	public void AdsGetEachScreenshotBesideItsLinkWhenTheFirstLoadsLast()
+	{
+		// A named pipe's download finishes only once the test writes the screenshot into it.
+		string late = Path.Combine(folder, "late.png");
+		Assert.Equal(0, mkfifo(late, 0b110_000_000));
+		Load(ArrayFeed(new Uri(late).AbsoluteUri), 2);
+		// Writing waits for the download to open the pipe, so it runs beside the frames.
+		System.Threading.Tasks.Task.Run(() => File.WriteAllBytes(late, File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "moregames", "game1.png"))));
+		Assert.True(Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == 3));
+		Assert.Equal(new[] { 16, 32, 48 }, AdsManager.Instance.customAdSprites.Select(sprite => sprite.texture.width));
+		Assert.Equal(links, AdsManager.Instance.customAdLinks);
 	}
 
 	[Fact]
