@@ -112,10 +112,10 @@ public class MainMenuUIController : MonoBehaviour
 			case "RemoveAds":
 				{
 					// Subscribed before the purchase starts so the id 4 callback reaches
-					// PurchasedCB; OnDisable removes the handler.
+					// PurchasedCB, once however often this is clicked; OnDisable removes the handler.
+					InAppCustomEvents.UIEventTrigger -= PurchasedCB;
 					InAppCustomEvents.UIEventTrigger += PurchasedCB;
 					PurchaseRemoveAds();
-					Singleton<GameController>.Instance.soundController.PlayButtonClick();
 				}
 				break;
 			case "weaponStore":
