@@ -71,7 +71,7 @@ public class MoreGamesTests : EngineTest
 		Assert.Equal(0, mkfifo(late, 0b110_000_000));
 		Load(ArrayFeed(new Uri(late).AbsoluteUri), 2);
 		// Writing waits for the download to open the pipe, so it runs beside the frames.
-		System.Threading.Tasks.Task.Run(() => File.WriteAllBytes(late, File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "moregames", "game1.png"))));
+		System.Threading.Tasks.Task.Run(() => File.WriteAllBytes(late, File.ReadAllBytes(new Uri(Screenshot(1)).LocalPath)));
 		Assert.True(Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == 3));
 		Assert.Equal(new[] { 16, 32, 48 }, AdsManager.Instance.customAdSprites.Select(sprite => sprite.texture.width));
 		Assert.Equal(links, AdsManager.Instance.customAdLinks);
