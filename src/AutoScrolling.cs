@@ -2,9 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class AutoScrolling : MonoBehaviour {
-    private float k;
+    private float targetValue;
     private bool ButtonClicked;
-    private float n;
     private float ScrollSteps;
     public Scrollbar ScrollBar;
     private int index = 1;
@@ -25,10 +24,9 @@ public class AutoScrolling : MonoBehaviour {
     // Use this for initialization
     void OnEnable()
     {
-        // With count games there are count - 1 gaps between them. Five games give n = 4 and a step
-        // of 0.25 plus scrollsteps. A single game makes n zero and the step infinite.
-        n = count - 1;
-        ScrollSteps = 1f / n + scrollsteps;
+        // With count games there are count - 1 gaps between them. Five games give 4 gaps and a
+        // step of 0.25 plus scrollsteps. A single game gives no gap and an infinite step.
+        ScrollSteps = 1f / (count - 1) + scrollsteps;
         if (IsAutoScroll)
         {
             Invoke("AutoNext", slideDelay);
@@ -40,8 +38,8 @@ public class AutoScrolling : MonoBehaviour {
     {
         if (ButtonClicked)
         {
-            // Eases the scrollbar 10% of the remaining gap toward target k each frame.
-            ScrollBar.GetComponent<Scrollbar>().value = Mathf.Lerp(ScrollBar.GetComponent<Scrollbar>().value, k, 0.1f);
+            // Eases the scrollbar 10% of the remaining gap toward targetValue each frame.
+            ScrollBar.GetComponent<Scrollbar>().value = Mathf.Lerp(ScrollBar.GetComponent<Scrollbar>().value, targetValue, 0.1f);
         }
     }
 
@@ -84,13 +82,13 @@ public class AutoScrolling : MonoBehaviour {
     }
     public void NextButton()
     {
-        k = Mathf.Clamp(k + ScrollSteps, 0, 1);
+        targetValue = Mathf.Clamp(targetValue + ScrollSteps, 0, 1);
         ButtonClicked = true;
     }
 
     public void PreviousButton()
     {
-        k = Mathf.Clamp(k - ScrollSteps, 0, 1);
+        targetValue = Mathf.Clamp(targetValue - ScrollSteps, 0, 1);
         ButtonClicked = true;
     }
 
@@ -99,6 +97,6 @@ public class AutoScrolling : MonoBehaviour {
         ButtonClicked = false;
         // After a drag, the target follows the dragged position, so the next step starts from
         // there.
-        k = Mathf.Clamp(ScrollBar.GetComponent<Scrollbar>().value, 0, 1);
+        targetValue = Mathf.Clamp(ScrollBar.GetComponent<Scrollbar>().value, 0, 1);
     }
 }
