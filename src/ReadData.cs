@@ -60,8 +60,6 @@ public class ReadData : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 		}
 
-		object data = null;
-
 		string filePath = Path.Combine(_FileLocation, _FileName);
 
 		// The cached file is used only when no update is requested; otherwise the list is
@@ -77,10 +75,9 @@ public class ReadData : MonoBehaviour
 			URL = serverManager.moreGamesURL;
 			WWW www = new WWW(URL);
 			yield return www;
-			data = www.text;
 			print("wwe.text : " + www.text);
 
-			var N = SimpleJSON.JSON.Parse(data.ToString());
+			var N = SimpleJSON.JSON.Parse(www.text);
 
 			if (!string.IsNullOrEmpty(www.text))
 			{
@@ -130,9 +127,9 @@ public class ReadData : MonoBehaviour
 			sliderMenu.LevelThumbnails.Add(button.gameObject);
 			thumbnails.Add(button);
 
-			Button button1 = Instantiate(sliderMenu.sideThumbnailPrefab, sliderMenu.VerticalScrollContent);
-			sliderMenu.sideLevelThumbnails.Add(button1.gameObject);
-			sideThumbnails.Add(button1);
+			Button sideButton = Instantiate(sliderMenu.sideThumbnailPrefab, sliderMenu.VerticalScrollContent);
+			sliderMenu.sideLevelThumbnails.Add(sideButton.gameObject);
+			sideThumbnails.Add(sideButton);
 
 			Image bullet = Instantiate(bulletPrefab, bulletsParent);
 			bullets.Add(bullet);
@@ -150,7 +147,7 @@ public class ReadData : MonoBehaviour
 
 		// Must run before ProcessGames, which hands PlayStoreLinkSelected to the ads manager
 		// straight away.
-		RandomTitle();
+		SelectTitles();
 		ProcessGames();
 	}
 
@@ -171,7 +168,7 @@ public class ReadData : MonoBehaviour
 		}
 		catch (Exception e)
 		{
-			UnityEngine.Debug.Log(e + string.Empty);
+			Debug.Log(e);
 		}
 
 
@@ -223,12 +220,12 @@ public class ReadData : MonoBehaviour
 	}
 
 	/// <summary>
-	/// counter1 and number advance together, so entry i is copied from source entry i, one
-	/// recursive call per entry.
+	/// selectedCount and sourceIndex advance together, so entry i is copied from source entry i,
+	/// one recursive call per entry.
 	/// </summary>
-	void RandomTitle()
+	void SelectTitles()
 	{
-		if (counter1 > moreGamesData.link.Count - 1)
+		if (selectedCount > moreGamesData.link.Count - 1)
 		{
 			return;
 		}
@@ -236,26 +233,24 @@ public class ReadData : MonoBehaviour
 		{
 
 
-			if (!isAllReadyAddedTitle(number))
+			if (!isAlreadyAddedTitle(sourceIndex))
 			{
-				GameScreenshotSelected[counter1] = moreGamesData.ScreenShot[number];
-				PlayStoreLinkSelected[counter1] = moreGamesData.link[number];
+				GameScreenshotSelected[selectedCount] = moreGamesData.ScreenShot[sourceIndex];
+				PlayStoreLinkSelected[selectedCount] = moreGamesData.link[sourceIndex];
 
 
 
-				counter1++;
-				number++;
+				selectedCount++;
+				sourceIndex++;
 			}
 		}
-		RandomTitle();
+		SelectTitles();
 
 	}
-	int counter1, number;
-	bool isAllReadyAddedTitle(int number)
+	int selectedCount, sourceIndex;
+	bool isAlreadyAddedTitle(int sourceIndex)
 	{
-		bool isAny = false;
-
-		return isAny;
+		return false;
 
 	}
 
