@@ -38,7 +38,8 @@ public class MoreGamesTests : EngineTest
 			panel = Scenes.MoreGames(feedURL);
 		});
 		UnityEngine.Object.FindObjectOfType<ServerManager>().updateMoreGames = updateMoreGames;
-		Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == games && Debug.logs.Any(l => l.Contains("More Games")));
+		// Downloads run beside the frames, so a busy machine gets more frames to finish them.
+		Assert.True(Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == games && Debug.logs.Any(l => l.Contains("More Games")), 5000));
 		return UnityEngine.Object.FindObjectOfType<ReadData>();
 	}
 
@@ -70,9 +71,10 @@ public class MoreGamesTests : EngineTest
 		string late = Path.Combine(folder, "late.png");
 		Assert.Equal(0, mkfifo(late, 0b110_000_000));
 		Load(ArrayFeed(new Uri(late).AbsoluteUri), 2);
-		// Writing waits for the download to open the pipe, so it runs beside the frames.
-		System.Threading.Tasks.Task.Run(() => File.WriteAllBytes(late, File.ReadAllBytes(new Uri(Screenshot(1)).LocalPath)));
-		Assert.True(Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == 3));
+		// Writing waits for the download to open the pipe, so it runs beside the frames, on its own
+		// thread so that a busy thread pool cannot hold it back.
+		new System.Threading.Thread(() => File.WriteAllBytes(late, File.ReadAllBytes(new Uri(Screenshot(1)).LocalPath))).Start();
+		Assert.True(Engine.RunUntil(() => AdsManager.Instance.customAdSprites.Count(sprite => sprite != null) == 3, 5000));
 		Assert.Equal(new[] { 16, 32, 48 }, AdsManager.Instance.customAdSprites.Select(sprite => sprite.texture.width));
 		Assert.Equal(links, AdsManager.Instance.customAdLinks);
 	}
