@@ -59,29 +59,24 @@ public class StoreInAppUI : MonoBehaviour {
 	/// </summary>
 	public void PurchasedCB(int id)
 	{
-		int coins=0;
 		switch (id)
 		{
 			case 0:
 				print("Item CB");
-				coins = refStoreUI.refStoreManager.GetTotalCoinsCount();
 				refStoreUI.refStoreManager.addCoins(3000);
 				break;
 
 			case 1:
 				print("Item CB");
-				coins = refStoreUI.refStoreManager.GetTotalCoinsCount();
 				refStoreUI.refStoreManager.addCoins(9000);
 				break;
 
 			case 2:
 				print("Item CB");
-				coins = refStoreUI.refStoreManager.GetTotalCoinsCount();
 				refStoreUI.refStoreManager.addCoins(50000);
 				break;
 
 			case 3:
-				coins = refStoreUI.refStoreManager.GetTotalCoinsCount();
 				break;
 		}
 			UpdateCoins();
@@ -97,7 +92,6 @@ public class StoreInAppUI : MonoBehaviour {
 
 	public void ButtonClick(string act)
 	{
-		InAppPurchaseHandler refIAP = FindObjectOfType<InAppPurchaseHandler>();
 		switch (act)
 		{
 			case "CoinsPack1":
